@@ -142,8 +142,6 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<GameObject> Active() => objects.Where(go => go.activeInHierarchy).ToList();
-
         static List<MonoBehaviour> Scripts() => objects.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
 
         static void Begin()
@@ -161,7 +159,7 @@ namespace UnityEngine
         // Moves the bodies, then tells both sides of each pair of boxes that has just begun to overlap.
         static void Physics()
         {
-            List<GameObject> active = Active().ToList();
+            List<GameObject> active = objects.Where(go => go.activeInHierarchy).ToList();
             foreach (Rigidbody2D body in active.SelectMany(go => go.components.OfType<Rigidbody2D>()).Where(b => !b.isKinematic))
             {
                 body.velocity.y -= 9.81f * FixedStep;
