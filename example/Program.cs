@@ -71,8 +71,8 @@ public static class Program
     {
         switch (words[0])
         {
-            case "next": Scenes.Story.is_Next(); return true;
-            case "back": Scenes.Story.is_RE(); return true;
+            case "next": Press(Scenes.Story.Next_Bt, Scenes.Story.is_Next); return true;
+            case "back": Press(Scenes.Story.Re_Bt, Scenes.Story.is_RE); return true;
             case "story": Scenes.Story.is_On_Stroy(); return true;
             case "start": Scenes.Story.is_Load_MainGame(); return true;
         }
@@ -98,7 +98,8 @@ public static class Program
             case "skin":
                 if (words.Length > 1 && words[1] == "buy")
                 {
-                    p.is_Skin_Buyy((int)Number(words, 2, 1, 2) - 1);
+                    int bought = (int)Number(words, 2, 1, 2) - 1;
+                    Press(p.Skin_Buy_Bt[bought], () => p.is_Skin_Buyy(bought));
                 }
                 else
                 {
@@ -121,9 +122,9 @@ public static class Program
                 Scenes.Coupon.Text_Window.text = words.Length > 1 ? line.Trim().Substring(words[0].Length).Trim() : throw new ArgumentException("coupon needs its text");
                 Scenes.Coupon.is_COOPOON();
                 return true;
-            case "next": Scenes.Ending.is_Next(); return true;
-            case "back": Scenes.Ending.is_RE(); return true;
-            case "ok": p.is_EndingOK(); return true;
+            case "next": Press(Scenes.Ending.Next_Bt, Scenes.Ending.is_Next); return true;
+            case "back": Press(Scenes.Ending.Re_Bt, Scenes.Ending.is_RE); return true;
+            case "ok": Press(Scenes.Ending.gameObject, p.is_EndingOK); return true;
             case "sound":
                 string on = words.Length > 1 && (words[1] == "on" || words[1] == "off") ? words[1] : throw new ArgumentException("sound needs on or off");
                 foreach (SoundManager_Sc sound in Scenes.Sounds)
@@ -145,6 +146,16 @@ public static class Program
             case "quit": p.is_EndGame(); return true;
         }
         return false;
+    }
+
+    // A button that the screen does not show can't be pressed.
+    static void Press(GameObject button, Action press)
+    {
+        if (!button.activeInHierarchy)
+        {
+            throw new ArgumentException(button.name + " is not shown");
+        }
+        press();
     }
 
     static double Number(string[] words, int at, double low, double high)
