@@ -214,6 +214,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
                 Player_Sc.Enemy_Count = 0;
                 Player_Sc.is_Boss_On = 0;
                 is_Dead = false;
+                Count = 0;
                 gameObject.GetComponent<BoxCollider2D>().enabled = true;
                 Player_Sc.Enemy_Kill_num++;
                 Player_Sc.Boss_enemy_Hp_Slider.SetActive(false);

@@ -108,7 +108,12 @@ public class JobTests
 
         p.player_Atk = 100000;
         Play.Until(() => boss.GetComponent<Animator>().Fired.Count(f => f == "is_Dead") == 2, 600f);
-        Play.Until(() => !boss.gameObject.activeSelf, 1f);
+        int steps = 0;
+        for (; boss.gameObject.activeSelf; steps++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(25, steps);
         Assert.True(p.Enemy_Kill_num >= 2);
     }
 
