@@ -254,22 +254,18 @@ public class Boss_Enemy_Sc : MonoBehaviour
 
         if (other.gameObject.tag == "Q_Dmg")
         {
-            // this_rand_Cri is rolled in is_Enemy_Dmg, so skill damage depends on the most recent
-            // tap's roll.
-            if (Player_Sc.Cri < this_rand_Cri)
-            {
-                enemy_Now_Hp -= SkillDmg;
-                Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
-                
-                // Bonus is 10% of skill damage per item level, using integer division. Example: 95
-                // gives 9 per level.
-                if (Player_Sc.Vip_Item_05_Lv >= 1)
-                {
-                    int plus_Dmg = SkillDmg / 10;
-                    enemy_Now_Hp -= plus_Dmg * (Player_Sc.Vip_Item_05_Lv);
-                }
+            // A skill hit deals SkillDmg whatever the last tap's crit roll was.
+            enemy_Now_Hp -= SkillDmg;
 
+            // Bonus is 10% of skill damage per item level, using integer division. Example: 95
+            // gives 9 per level.
+            if (Player_Sc.Vip_Item_05_Lv >= 1)
+            {
+                int plus_Dmg = SkillDmg / 10;
+                enemy_Now_Hp -= plus_Dmg * (Player_Sc.Vip_Item_05_Lv);
             }
+            Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
+
             Enemy_State = 1;
             Player_Sc.Boss_enemy_Hp_Slider.GetComponent<Slider>().value = enemy_Now_Hp;
             Player_Sc.Boss_enemy_Hp_Slidertext1.text = enemy_Now_Hp + "";
@@ -304,6 +300,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
                 enemy_Max_Hp2 -= 1;
                 Player_Sc.Boss_enemy_Hp_Slidertext2.text = "X" + enemy_Max_Hp2;
                 enemy_Now_Hp = enemy_Max_Hp;
+                Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
             }
 
             // The first inactive pooled text is used. When all are active, no number is shown.
@@ -338,17 +335,15 @@ public class Boss_Enemy_Sc : MonoBehaviour
     {
         this_rand_Cri = UnityEngine.Random.RandomRange(1, 100);
         AudioManager.GetComponent<SoundManager_Sc>().is_SoundPlay(0);
-        // The UI is updated before the VIP bonus below, so the bar shows HP without that bonus.
         enemy_Now_Hp -= Dmg;
-        Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
-        Player_Sc.Boss_enemy_Hp_Slider.GetComponent<Slider>().value = enemy_Now_Hp;
-        Player_Sc.Boss_enemy_Hp_Slidertext1.text = enemy_Now_Hp + "";
-
         if (Player_Sc.Vip_Item_03_Lv >= 1)
         {
             int plus_Dmg = Dmg / 10;
             enemy_Now_Hp -= plus_Dmg * (Player_Sc.Vip_Item_03_Lv);
         }
+        Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
+        Player_Sc.Boss_enemy_Hp_Slider.GetComponent<Slider>().value = enemy_Now_Hp;
+        Player_Sc.Boss_enemy_Hp_Slidertext1.text = enemy_Now_Hp + "";
 
         if (enemy_Now_Hp <= 0 && enemy_Max_Hp2 <= 0 && is_Dead == false)
         {
@@ -381,9 +376,10 @@ public class Boss_Enemy_Sc : MonoBehaviour
             enemy_Max_Hp2 -= 1;
             Player_Sc.Boss_enemy_Hp_Slidertext2.text = "X" + enemy_Max_Hp2;
             enemy_Now_Hp = enemy_Max_Hp;
+            Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
         }
 
-        // Cri is compared to the roll. When they are equal, neither text branch runs.
+        // Cri is compared to the roll. A roll at or below Cri shows the crit text.
         if (Player_Sc.Cri < this_rand_Cri)
         {
             for (int i = 0; i < Dmg_List.Count; i++)
@@ -407,7 +403,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
             }
         }
 
-        if (Player_Sc.Cri > this_rand_Cri)
+        if (Player_Sc.Cri >= this_rand_Cri)
         {
             for (int i = 0; i < Cri_Dmg_List.Count; i++)
             {

@@ -181,15 +181,12 @@ public class Enemy_Sc : MonoBehaviour {
 				Player_Sc.Enemy_Count += 1;
 				is_Count_OK = true;
 			}
-			// Uses the crit roll left by the last normal hit; skill hits land only when that roll
-			// was not a crit.
-			if(Player_Sc.Cri < this_rand_Cri){
-				enemy_Now_Hp -= SkillDmg;
+			// A skill hit deals SkillDmg whatever the last normal hit's crit roll was.
+			enemy_Now_Hp -= SkillDmg;
 
-				if(Player_Sc.Vip_Item_05_Lv >= 1){
-					int Plus_Dmg = SkillDmg / 10;
-					enemy_Now_Hp -= Plus_Dmg * Player_Sc.Vip_Item_05_Lv;
-				}
+			if(Player_Sc.Vip_Item_05_Lv >= 1){
+				int Plus_Dmg = SkillDmg / 10;
+				enemy_Now_Hp -= Plus_Dmg * Player_Sc.Vip_Item_05_Lv;
 			}
 		
 			// is_Dead stops a second payout while the death animation runs and further hits
@@ -227,7 +224,7 @@ public class Enemy_Sc : MonoBehaviour {
 				is_Dead = true;
 			}
 			for(int i =0; i< Dmg_List.Count; i++){
-				// The skill popup always shows roughly double SkillDmg, even when no HP was taken.
+				// The skill popup always shows roughly double SkillDmg.
 				if(Cri_Dmg_List[i].active==false){
 					if(Player_Sc.Vip_Item_05_Lv >= 1){
 						int Plus_Dmg = SkillDmg /10;
@@ -312,9 +309,8 @@ public class Enemy_Sc : MonoBehaviour {
 				}
 			}
 		}
-		// A roll equal to Cri deals critical damage but shows no popup, since neither branch
-		// matches.
-		if(Player_Sc.Cri > this_rand_Cri){
+		// A roll at or below Cri shows the crit popup, as it dealt critical damage.
+		if(Player_Sc.Cri >= this_rand_Cri){
 			for(int i =0; i< Dmg_List.Count; i++){
 				if(Cri_Dmg_List[i].active==false){
 					Cri_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(UnityEngine.Random.RandomRange(Dmg*2-2,Dmg*2+2),Add_text_Point.transform.position);

@@ -260,8 +260,8 @@ public class Main_Player_Sc : MonoBehaviour
         {
             Gold = 2100000000;
         }
-        // Attack has a ceiling of 999,999,999, so skill damage such as four times attack is
-        // computed on a bounded base.
+        // Attack has a ceiling of 999,999,999; skill damage, computed from it, has its own ceiling
+        // in is_Skill_SHot.
         if(player_Atk >= 999999999)
         {
             player_Atk = 999999999;
@@ -451,7 +451,8 @@ public class Main_Player_Sc : MonoBehaviour
 
     /// <summary>
     /// Damage uses integer division. With attack 15 and Q level 2, Q does 15 + (15/5)*2 = 21. Below
-    /// attack 5, the Q bonus is 0.
+    /// attack 5, the Q bonus is 0. Each skill's damage is computed in long and capped at
+    /// 2,000,000,000, so a large attack or level can't wrap it negative.
     /// </summary>
     public void is_Skill_SHot(int num)
     {
@@ -465,21 +466,21 @@ public class Main_Player_Sc : MonoBehaviour
         }
         if (num == 1)
         {
-            Skill_Dmg = player_Atk + ((player_Atk / 5) * Q_Skill_Lv);
+            Skill_Dmg = (int)System.Math.Min(player_Atk + ((long)(player_Atk / 5) * Q_Skill_Lv), 2000000000);
         }
         if (num == 2)
         {
-            Skill_Dmg = player_Atk + ((player_Atk / 4) * W_Skill_Lv);
+            Skill_Dmg = (int)System.Math.Min(player_Atk + ((long)(player_Atk / 4) * W_Skill_Lv), 2000000000);
         }
         if (num == 3)
         {
-            Skill_Dmg = player_Atk + ((player_Atk / 6) * E_Skill_Lv);
+            Skill_Dmg = (int)System.Math.Min(player_Atk + ((long)(player_Atk / 6) * E_Skill_Lv), 2000000000);
         }
         if (num == 4)
         {
             // R is four times attack, multiplied by its level. Attack 1,000 at R level 3 gives
             // 12,000.
-            Skill_Dmg = (player_Atk + player_Atk + player_Atk + player_Atk) * R_Skill_Lv;
+            Skill_Dmg = (int)System.Math.Min(((long)player_Atk + player_Atk + player_Atk + player_Atk) * R_Skill_Lv, 2000000000);
         }
        
     }
@@ -510,9 +511,11 @@ public class Main_Player_Sc : MonoBehaviour
                 }
 
                 // The last entry of Enemy_List is kept for the appearance at exactly 999 kills.
-                // Any other kill count picks one of the others.
+                // Any other kill count picks one of the others. Enemy_Kind names the boss shown, so a
+                // save during that fight loads the same boss.
                 if (Enemy_Kill_num == 999)
                 {
+                    Enemy_Kind = Enemy_List.Count - 1;
                     Enemy_List[Enemy_List.Count - 1].SetActive(true);
                     Enemy_List[Enemy_List.Count - 1].GetComponent<Boss_Enemy_Sc>().enemy_Now_Hp = Enemy_Boss_MaxHp;
                     Enemy_List[Enemy_List.Count - 1].GetComponent<Boss_Enemy_Sc>().enemy_Max_Hp = Enemy_Boss_MaxHp;

@@ -112,9 +112,8 @@ public class Save_Manager_Sc : MonoBehaviour
         Player_Sc.Enemy_Boss_NowHP = PlayerPrefs.GetInt("Enemy_Boss_NowHP");
         Player_Sc.Enemy_Boss_MaxHp2 = PlayerPrefs.GetInt("Enemy_Boss_MaxHp2");
 
-        // Count-1 stops before the last enemy, so that entry is never switched off here.
-        // Enemy_Kind must be a valid index.
-        for(int i = 0; i < Player_Sc.Enemy_List.Count-1; i++)
+        // Every enemy is switched off and the saved one on again. Enemy_Kind must be a valid index.
+        for(int i = 0; i < Player_Sc.Enemy_List.Count; i++)
         {
             Player_Sc.Enemy_List[i].SetActive(false);
             Player_Sc.Enemy_List[Player_Sc.Enemy_Kind].SetActive(true);

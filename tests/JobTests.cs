@@ -277,9 +277,17 @@ public class JobTests
     public void TheLastBossAt999KillsOpensTheEndingAndOkLetsThePlayerRunAgain()
     {
         Main_Player_Sc p = Play.Alone();
+        string prefs = PlayerPrefs.Path;
         p.Enemy_Kill_num = 999;
-        p.player_Atk = 100000;
         Play.Until(() => Scenes.Bosses[3].gameObject.activeSelf, 6f);
+        Engine.Run(0.3f);
+        Play.Do("quit");
+
+        // Loaded during its fight, the last boss is back.
+        p = Play.Game(prefs);
+        Play.WalkersAway();
+        Assert.Equal(new[] { false, false, false, true }, Scenes.Bosses.Select(boss => boss.gameObject.activeSelf));
+        p.player_Atk = 100000;
         Play.Until(() => Scenes.Ending.gameObject.activeSelf, 2f);
         Engine.Run(1f);
         Assert.Equal(1000, p.Enemy_Kill_num);

@@ -34,6 +34,14 @@ public class RuleTests
         }
         Assert.Equal(new[] { 0, 100 + 20 * 2, 100 + 25 * 3, 100 + 16 * 1, 400 * 2 }, damage);
 
+        // Past int's range each skill stops at 2,000,000,000 instead of wrapping negative.
+        (p.player_Atk, p.Q_Skill_Lv, p.W_Skill_Lv, p.E_Skill_Lv, p.R_Skill_Lv) = (999999999, 6, 5, 7, 1);
+        for (int skill = 1; skill < damage.Length; skill++)
+        {
+            p.is_Skill_SHot(skill);
+            Assert.Equal(2000000000, p.Skill_Dmg);
+        }
+
         (p.Q_Skill_Cool, p.W_Skill_Cool, p.E_Skill_Cool, p.R_Skill_Cool) = (0f, 0f, 0f, 0f);
         Engine.Run(0.1f);
         Assert.Equal(new[] { 0.014f, 0.012f, 0.018f, 0.0015f }, new[] { p.Q_Skill_Cool, p.W_Skill_Cool, p.E_Skill_Cool, p.R_Skill_Cool });
@@ -75,7 +83,7 @@ public class RuleTests
         (boss.enemy_Max_Hp, boss.enemy_Now_Hp, boss.enemy_Max_Hp2) = (5000, 10, 1);
         int gold = p.Gold;
         boss.is_Enemy_Dmg();
-        Assert.Equal((5000, 0, gold), (boss.enemy_Now_Hp, boss.enemy_Max_Hp2, p.Gold));
+        Assert.Equal((5000, 0, gold, 5000), (boss.enemy_Now_Hp, boss.enemy_Max_Hp2, p.Gold, p.Enemy_Boss_NowHP));
         Assert.Equal("X0", p.Boss_enemy_Hp_Slidertext2.text);
     }
 
@@ -148,11 +156,12 @@ public class RuleTests
     }
 
     [Fact]
-    public void ACriticalRollDoublesAWalkersHitButOnlyTheBossesShownNumber()
+    public void ACriticalRollDoublesAWalkersHitButOnlyTheBossesShownNumberAndASkillLandsAfterEither()
     {
         Main_Player_Sc p = Play.Game();
         Play.WalkersAway();
         Scenes.Sword.gameObject.SetActive(false);
+        p.Skill_Dmg = 40;
         Engine.Step();
         Enemy_Sc walker = Scenes.Walkers[0];
         Boss_Enemy_Sc boss = Scenes.Bosses[0];
@@ -165,6 +174,9 @@ public class RuleTests
             Assert.Equal((500 - walkerLoss, 500 - 15), (walker.enemy_Now_Hp, boss.enemy_Now_Hp));
             Assert.Equal(critShown, boss.Cri_Dmg_List.Any(text => text.activeSelf));
             Assert.Equal(!critShown, boss.Dmg_List.Any(text => text.activeSelf));
+            walker.OnTriggerEnter2D(Scenes.Skill);
+            boss.OnTriggerEnter2D(Scenes.Skill);
+            Assert.Equal((500 - walkerLoss - 40, 500 - 15 - 40), (walker.enemy_Now_Hp, boss.enemy_Now_Hp));
             Engine.Run(3f);
         }
     }
