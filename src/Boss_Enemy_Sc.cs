@@ -301,6 +301,8 @@ public class Boss_Enemy_Sc : MonoBehaviour
                 Player_Sc.Boss_enemy_Hp_Slidertext2.text = "X" + enemy_Max_Hp2;
                 enemy_Now_Hp = enemy_Max_Hp;
                 Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
+                Player_Sc.Boss_enemy_Hp_Slider.GetComponent<Slider>().value = enemy_Now_Hp;
+                Player_Sc.Boss_enemy_Hp_Slidertext1.text = enemy_Now_Hp + "";
             }
 
             // The first inactive pooled text is used. When all are active, no number is shown.
@@ -377,6 +379,8 @@ public class Boss_Enemy_Sc : MonoBehaviour
             Player_Sc.Boss_enemy_Hp_Slidertext2.text = "X" + enemy_Max_Hp2;
             enemy_Now_Hp = enemy_Max_Hp;
             Player_Sc.Enemy_Boss_NowHP = enemy_Now_Hp;
+            Player_Sc.Boss_enemy_Hp_Slider.GetComponent<Slider>().value = enemy_Now_Hp;
+            Player_Sc.Boss_enemy_Hp_Slidertext1.text = enemy_Now_Hp + "";
         }
 
         // Cri is compared to the roll. A roll at or below Cri shows the crit text.

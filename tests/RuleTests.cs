@@ -84,7 +84,7 @@ public class RuleTests
         int gold = p.Gold;
         boss.is_Enemy_Dmg();
         Assert.Equal((5000, 0, gold, 5000), (boss.enemy_Now_Hp, boss.enemy_Max_Hp2, p.Gold, p.Enemy_Boss_NowHP));
-        Assert.Equal("X0", p.Boss_enemy_Hp_Slidertext2.text);
+        Assert.Equal(("X0", "5000"), (p.Boss_enemy_Hp_Slidertext2.text, p.Boss_enemy_Hp_Slidertext1.text));
     }
 
     [Fact]
