@@ -92,7 +92,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
         {
             GameObject Obj;
 
-            Obj = Instantiate(Dmg_Text, Dmg_Text.transform.position, Quaternion.identity) as GameObject;
+            Obj = Instantiate(Dmg_Text, Dmg_Text.transform.position, Quaternion.identity);
 
             if (Obj != null)
             {
@@ -106,7 +106,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
         {
             GameObject Obj;
 
-            Obj = Instantiate(Cri_Dmg_Text, Cri_Dmg_Text.transform.position, Quaternion.identity) as GameObject;
+            Obj = Instantiate(Cri_Dmg_Text, Cri_Dmg_Text.transform.position, Quaternion.identity);
 
             if (Obj != null)
             {
@@ -122,7 +122,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
 
             // Spawned at the plain damage text's position. Each text is moved to Add_text_Point
             // when it is shown.
-            Obj = Instantiate(Plus_Dmg_Text, Dmg_Text.transform.position, Quaternion.identity) as GameObject;
+            Obj = Instantiate(Plus_Dmg_Text, Dmg_Text.transform.position, Quaternion.identity);
 
             if (Obj != null)
             {
@@ -136,7 +136,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
         {
             GameObject Obj;
 
-            Obj = Instantiate(Plus_Skill_Dmg_Text, Dmg_Text.transform.position, Quaternion.identity) as GameObject;
+            Obj = Instantiate(Plus_Skill_Dmg_Text, Dmg_Text.transform.position, Quaternion.identity);
 
             if (Obj != null)
             {
@@ -185,8 +185,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
                 // 10623.
                 if (Player_Sc.Enemy_Boss_MaxHp < 9999)
                 {
-                    int Rand = 1000;
-                    Player_Sc.Enemy_Boss_MaxHp += Rand;
+                    Player_Sc.Enemy_Boss_MaxHp += 1000;
                     enemy_Now_Hp = Player_Sc.Enemy_Boss_NowHP;
                 }
                 // Example: 85000 / 85 = 1000, so the next boss has 86000.

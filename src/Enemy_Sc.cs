@@ -78,7 +78,7 @@ public class Enemy_Sc : MonoBehaviour {
 		// Each pool holds 10 texts; a hit finding all 10 active shows no number but still deals
 		// damage.
 		for(int i =0; i<10; i++){
-			GameObject temp = Instantiate(Dmg_Text,Dmg_Text.transform.position,Quaternion.identity) as GameObject;
+			GameObject temp = Instantiate(Dmg_Text,Dmg_Text.transform.position,Quaternion.identity);
 			if(temp != null){
 				temp.transform.parent = gameObject.transform;
 				temp.SetActive(false);
@@ -86,7 +86,7 @@ public class Enemy_Sc : MonoBehaviour {
 			}
 		}
 		for(int i =0; i<10; i++){
-			GameObject temp = Instantiate(Cri_Dmg_Text,Cri_Dmg_Text.transform.position,Quaternion.identity) as GameObject;
+			GameObject temp = Instantiate(Cri_Dmg_Text,Cri_Dmg_Text.transform.position,Quaternion.identity);
 			if(temp != null){
 				temp.transform.parent = gameObject.transform;
 				temp.SetActive(false);
@@ -95,7 +95,7 @@ public class Enemy_Sc : MonoBehaviour {
 		}
 
 		for(int i =0; i<10; i++){
-			GameObject temp = Instantiate(Plus_Dmg,Dmg_Text.transform.position,Quaternion.identity) as GameObject;
+			GameObject temp = Instantiate(Plus_Dmg,Dmg_Text.transform.position,Quaternion.identity);
 			if(temp != null){
 				temp.transform.parent = gameObject.transform;
 				temp.SetActive(false);
@@ -103,7 +103,7 @@ public class Enemy_Sc : MonoBehaviour {
 			}
 		}
 		for(int i =0; i<10; i++){
-			GameObject temp = Instantiate(Plus_Skill_Dmg,Dmg_Text.transform.position,Quaternion.identity) as GameObject;
+			GameObject temp = Instantiate(Plus_Skill_Dmg,Dmg_Text.transform.position,Quaternion.identity);
 			if(temp != null){
 				temp.transform.parent = gameObject.transform;
 				temp.SetActive(false);

@@ -11,7 +11,7 @@ public class Gold_manager_Sc : MonoBehaviour {
 	
 	void Awake(){
 		for(int i =0; i<100; i++){
-			GameObject temp = Instantiate(GoldImg,GoldImg.transform.position,Quaternion.identity) as GameObject;
+			GameObject temp = Instantiate(GoldImg,GoldImg.transform.position,Quaternion.identity);
 			if(temp != null){
 				temp.GetComponent<Gold_Move_Sc>().Player = GameObject.FindGameObjectWithTag("Player");
 				temp.transform.parent = gameObject.transform;

@@ -167,7 +167,7 @@ public class Main_Player_Sc : MonoBehaviour
         // Locks the portrait resolution and keeps the screen awake, since the game is meant to run
         // idle.
         Screen.SetResolution(720, 1280, true);
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // These defaults cover the frames before Start; Start sets them again when no save has
         // been loaded.
         Max_Exp = 100;
@@ -319,7 +319,7 @@ public class Main_Player_Sc : MonoBehaviour
             // The "#,###" format prints an empty string for 0, so zero attack or zero kills show
             // no number.
             Atkkkk_Texttt = string.Format("{0:#,###}", player_Atk);
-            Atk_Text.text = "공격력 : " + Atkkkk_Texttt + string.Empty;
+            Atk_Text.text = "공격력 : " + Atkkkk_Texttt;
 
             Enemy_KIll_Num_Text = string.Format("{0:#,###}", Enemy_Kill_num);
             Enemy_Kill_text.text = "적처치 : " + Enemy_KIll_Num_Text;
@@ -375,7 +375,7 @@ public class Main_Player_Sc : MonoBehaviour
                 Skill_Icon_List[3].GetComponent<SKill_Icon_Sc>().Cool_Slider.value = R_Skill_Cool;
                 Player_ANim.GetComponent<Animator>().SetTrigger("is_R");
             }
-            if (num == 4 && W_Skill_Lv >= 1 && W_Skill_Ready == 1 && W_Skill_Lv >= 1)
+            if (num == 4 && W_Skill_Lv >= 1 && W_Skill_Ready == 1)
             {
                 Skill_Icon_List[1].GetComponent<SKill_Icon_Sc>().Close_Skill.SetActive(true);
                 W_Skill_Ready = 0;W_Skill_Cool = 0f;
@@ -457,7 +457,6 @@ public class Main_Player_Sc : MonoBehaviour
     public void is_Skill_SHot(int num)
     {
         player_Old_Atk = player_Atk;
-        int Temp_Atk = player_Atk;
 
 
         if (num == 0)
@@ -558,9 +557,7 @@ public class Main_Player_Sc : MonoBehaviour
             // is already on stays on.
             if (BackGound_Kind == 1 || BackGound_Kind == 3)
             {
-                int Rain_Random;
-                Rain_Random = Random.RandomRange(0, 2);
-                if (Rain_Random == 1)
+                if (Random.RandomRange(0, 2) == 1)
                 {
                     Rain.active = true;
                 }
@@ -960,7 +957,6 @@ public class Main_Player_Sc : MonoBehaviour
         player_Atk = 15;
         Skill_Point = 0;
         R_Skill_Point = 0;
-        Player_Level = 1;
 
         Enemy_Boss_MaxHp = 1000;Enemy_Boss_MaxHp2 = 0;
         Enemy_Boss_NowHP = 1000;Enemy_Kill_num = 0;

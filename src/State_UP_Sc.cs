@@ -151,7 +151,7 @@ public class State_UP_Sc : MonoBehaviour
     /// </summary>
     public IEnumerator Item_Window()
     {
-        for(; true; )
+        while (true)
         {
             if(Need_Gold != null)
             {
