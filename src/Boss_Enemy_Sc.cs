@@ -289,7 +289,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
                 Player_Sc.is_Exp_Plus(Player_Sc.Player_Level + 10);
                 for (int i = 0; i < 10; i++)
                 {
-                    Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDorp(gameObject.transform.position);
+                    Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDrop(gameObject.transform.position);
                 }
             }
 
@@ -348,7 +348,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
 
         if (enemy_Now_Hp <= 0 && enemy_Max_Hp2 <= 0 && is_Dead == false)
         {
-            Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDorp(gameObject.transform.position);
+            Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDrop(gameObject.transform.position);
             Player_Sc.Gold_Text_ANim.GetComponent<Animator>().SetTrigger("is_Get_Gold"); //12.02
             gameObject.GetComponent<Animator>().SetTrigger("is_Dead"); //죽는 애니매이션 실행
             Debug.Log("화면에 적 : " + Player_Sc.Enemy_Count);
@@ -368,7 +368,7 @@ public class Boss_Enemy_Sc : MonoBehaviour
             Player_Sc.is_Boss_On = 0;
             for (int i = 0; i < 10; i++)
             {
-                Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDorp(gameObject.transform.position);
+                Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDrop(gameObject.transform.position);
             }
         }
 

@@ -185,15 +185,15 @@ public class Enemy_Sc : MonoBehaviour {
 			enemy_Now_Hp -= SkillDmg;
 
 			if(Player_Sc.Vip_Item_05_Lv >= 1){
-				int Plus_Dmg = SkillDmg / 10;
-				enemy_Now_Hp -= Plus_Dmg * Player_Sc.Vip_Item_05_Lv;
+				int plus_Dmg = SkillDmg / 10;
+				enemy_Now_Hp -= plus_Dmg * Player_Sc.Vip_Item_05_Lv;
 			}
 		
 			// is_Dead stops a second payout while the death animation runs and further hits
 			// arrive.
 			if(enemy_Now_Hp <= 0){
 				if(!is_Dead){
-					Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDorp(transform.position);
+					Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDrop(transform.position);
 					Player_Sc.Gold_Text_ANim.GetComponent<Animator>().SetTrigger("is_Get_Gold");
 					if(Enemy_type ==0){
 						// Type 0 pays 50 + 5 per player level, so level 10 gives 100 gold and 5
@@ -227,8 +227,8 @@ public class Enemy_Sc : MonoBehaviour {
 				// The skill popup always shows roughly double SkillDmg.
 				if(Cri_Dmg_List[i].active==false){
 					if(Player_Sc.Vip_Item_05_Lv >= 1){
-						int Plus_Dmg = SkillDmg /10;
-						Plus_Skill_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(Plus_Dmg * Player_Sc.Vip_Item_05_Lv, Add_text_Point.transform.position);
+						int plus_Dmg = SkillDmg /10;
+						Plus_Skill_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(plus_Dmg * Player_Sc.Vip_Item_05_Lv, Add_text_Point.transform.position);
 						Plus_Skill_Dmg_List[i].SetActive(true);
 					}
 					Cri_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(UnityEngine.Random.RandomRange(SkillDmg*2-2,SkillDmg*2+2),Add_text_Point.transform.position);
@@ -254,8 +254,8 @@ public class Enemy_Sc : MonoBehaviour {
 		this_rand_Cri = UnityEngine.Random.RandomRange(0, 100);
 		AudioManager.GetComponent<SoundManager_Sc>().is_SoundPlay(0);
 		if(Player_Sc.Vip_Item_03_Lv >= 1){
-			int Plus_Dmg = Dmg /10;
-			enemy_Now_Hp -= Plus_Dmg * Player_Sc.Vip_Item_03_Lv;
+			int plus_Dmg = Dmg /10;
+			enemy_Now_Hp -= plus_Dmg * Player_Sc.Vip_Item_03_Lv;
 		}
 		// A roll at or below Cri doubles damage; below it, Dmg is applied once.
 		if(Player_Sc.Cri < this_rand_Cri){
@@ -268,7 +268,7 @@ public class Enemy_Sc : MonoBehaviour {
 		if(enemy_Now_Hp <= 0){
 			if(!is_Dead){
 				gameObject.GetComponent<Animator>().SetTrigger("is_Dead");
-				Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDorp(transform.position);
+				Gold_Manager.GetComponent<Gold_manager_Sc>().is_GoldDrop(transform.position);
 				Player_Sc.Gold_Text_ANim.GetComponent<Animator>().SetTrigger("is_Get_Gold");
 				if(Enemy_type ==0){
 					Player_Sc.Gold +=  50 + Player_Sc.Player_Level * 5;
@@ -301,8 +301,8 @@ public class Enemy_Sc : MonoBehaviour {
 					Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(UnityEngine.Random.RandomRange(Dmg-2,Dmg+2),Add_text_Point.transform.position);
 					Dmg_List[i].SetActive(true);
 					if(Player_Sc.Vip_Item_03_Lv >= 1){
-						int Plus_Dmg = Dmg /10;
-						Plus_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(Plus_Dmg * Player_Sc.Vip_Item_03_Lv, Add_text_Point.transform.position);
+						int plus_Dmg = Dmg /10;
+						Plus_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(plus_Dmg * Player_Sc.Vip_Item_03_Lv, Add_text_Point.transform.position);
 						Plus_Dmg_List[i].SetActive(true);
 					}
 					return;
@@ -316,8 +316,8 @@ public class Enemy_Sc : MonoBehaviour {
 					Cri_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(UnityEngine.Random.RandomRange(Dmg*2-2,Dmg*2+2),Add_text_Point.transform.position);
 					Cri_Dmg_List[i].SetActive(true);
 					if(Player_Sc.Vip_Item_03_Lv >= 1){
-						int Plus_Dmg = Dmg /10;
-						Plus_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(Plus_Dmg * Player_Sc.Vip_Item_03_Lv, Add_text_Point.transform.position);
+						int plus_Dmg = Dmg /10;
+						Plus_Dmg_List[i].GetComponent<Dmg_Text_Sc>().is_Dmg_Text(plus_Dmg * Player_Sc.Vip_Item_03_Lv, Add_text_Point.transform.position);
 						Plus_Dmg_List[i].SetActive(true);
 					}
 					return;

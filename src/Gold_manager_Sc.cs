@@ -24,7 +24,7 @@ public class Gold_manager_Sc : MonoBehaviour {
 	/// Uses the first inactive coin; if all 100 are out, this drop shows no coin though gold is
 	/// still added.
 	/// </summary>
-	public void is_GoldDorp(Vector3 pos){
+	public void is_GoldDrop(Vector3 pos){
 		for(int i =0; i< Gold_List.Count; i++){
 			if(Gold_List[i].active==false){
 				Gold_List[i].GetComponent<Gold_Move_Sc>().is_Gold_Drop(pos, Gold_Up_Pos.position);

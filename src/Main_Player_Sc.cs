@@ -872,7 +872,7 @@ public class Main_Player_Sc : MonoBehaviour
         Time.timeScale = (1f + Vip_Item_04_Speed + Skin_Speed_Bonus);
     }
 
-    public void is_Buy_Itemmmmmm(int num, int Lv, int Cost, int Atk)
+    public void is_Set_Item(int num, int Lv, int Cost, int Atk)
     {
         if (num == 0)
         {
@@ -984,18 +984,18 @@ public class Main_Player_Sc : MonoBehaviour
         {
             // The roll is 1 to 99, so the low reward (30 to 49 gems) has 69 chances in 99. The
             // high reward (40 to 99 gems) has 30 in 99.
-            int Temp = Random.RandomRange(1, 100);
-            if (Temp < 70)
+            int Roll = Random.RandomRange(1, 100);
+            if (Roll < 70)
             {
-                int Temp2 = Random.RandomRange(30, 50);
-                Vip += Temp2;
-                PopUP.GetComponent<PopUP_Sc>().is_PopUP("상자를 열어 보석 " + Temp2 + "개를 얻었습니다.");
+                int Gems = Random.RandomRange(30, 50);
+                Vip += Gems;
+                PopUP.GetComponent<PopUP_Sc>().is_PopUP("상자를 열어 보석 " + Gems + "개를 얻었습니다.");
             }
-            if (Temp >= 70)
+            if (Roll >= 70)
             {
-                int Temp2 = Random.RandomRange(40, 100);
-                Vip += Temp2;
-                PopUP.GetComponent<PopUP_Sc>().is_PopUP("상자를 열어 보석 " + Temp2 + "개를 얻었습니다.");
+                int Gems = Random.RandomRange(40, 100);
+                Vip += Gems;
+                PopUP.GetComponent<PopUP_Sc>().is_PopUP("상자를 열어 보석 " + Gems + "개를 얻었습니다.");
             }
 
             Box--;BoxText.text = Box + string.Empty;

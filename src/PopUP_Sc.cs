@@ -11,10 +11,10 @@ public class PopUP_Sc : MonoBehaviour
 
     public string this_PopUp_String;
 
-    public void is_PopUP(string texttt)
+    public void is_PopUP(string text)
     {
         this.GetComponent<Animator>().SetTrigger("is_Move");
-        this_PopUp_String = texttt;
+        this_PopUp_String = text;
         this_PopUP_Text.text = this_PopUp_String;
     }
 }

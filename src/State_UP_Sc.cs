@@ -137,7 +137,7 @@ public class State_UP_Sc : MonoBehaviour
         Player_Sc = Player.GetComponent<Main_Player_Sc>();
         // Sends this slot's level-1 values to the player as soon as the slot wakes, before
         // Game_Load can replace them through is_item_Load.
-        Player_Sc.is_Buy_Itemmmmmm(this_Item_Num, level, is_Now_Gold, is_Now_State);
+        Player_Sc.is_Set_Item(this_Item_Num, level, is_Now_Gold, is_Now_State);
     }
 
     void Start()
@@ -304,7 +304,7 @@ public class State_UP_Sc : MonoBehaviour
             Now_Item_Level.text = "Lv." + level;
 
             // Passes the new level, cost and gain to the player so they can be saved.
-            Player_Sc.is_Buy_Itemmmmmm(this_Item_Num, level, is_Now_Gold, is_Now_State);
+            Player_Sc.is_Set_Item(this_Item_Num, level, is_Now_Gold, is_Now_State);
         }
     }
 
@@ -312,13 +312,11 @@ public class State_UP_Sc : MonoBehaviour
     /// Sets only the current level, cost and gain; the base Gold and State fields are not changed,
     /// so later cost steps still use the base values from Awake.
     /// </summary>
-    public void is_item_Load(int Level, int Gold, int State)
+    public void is_item_Load(int Level, int Cost, int Atk)
     {
-        // The parameters Gold and State hide the fields of the same name, so only is_Now_Gold and
-        // is_Now_State are set.
         level = Level;
-        is_Now_Gold = Gold;
-        is_Now_State = State;
+        is_Now_Gold = Cost;
+        is_Now_State = Atk;
     }
 
     /// <summary>
@@ -417,6 +415,6 @@ public class State_UP_Sc : MonoBehaviour
             Now_Item_Level.text = "Lv." + level;
         }
 
-        Player_Sc.is_Buy_Itemmmmmm(this_Item_Num, level, is_Now_Gold, is_Now_State);
+        Player_Sc.is_Set_Item(this_Item_Num, level, is_Now_Gold, is_Now_State);
     }
 }
